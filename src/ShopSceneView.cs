@@ -1,0 +1,28 @@
+/*
+ * When the shop scene opens, turns off vertical scrolling of the items and food panels if the
+ * tutorial state is Done, then plays the shop-entered sound.
+ */
+using UnityEngine;
+using UnityEngine.UI;
+
+public class ShopSceneView : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+		// vertical scrolling needs to be disable for tutorial where players have to find item to continue
+		if (DataController.Controller.TutState == GlobalVariables.TutorialState.Done) {
+			DisableVerticalScrolling ();
+		}
+		SFXScript.SFXController.OnShopEntered ();
+	}
+
+	private void DisableVerticalScrolling() {
+		// Both panels are found by name and must carry ScrollRect components.
+		ScrollRect itemScrollRect = GameObject.Find ("ItemsPanel").GetComponent<ScrollRect> ();
+		ScrollRect foodScrollRect = GameObject.Find ("FoodPanel").GetComponent<ScrollRect> ();
+
+		itemScrollRect.vertical = false;
+		foodScrollRect.vertical = false;
+	}
+
+}
