@@ -2,8 +2,10 @@
  * Shows and hides groups of ScreenButton children: the default set, the side menu, the camera
  * controls and the placing-mode close button. The camera and placing modes first close everything,
  * and leaving either mode reopens only the buttons whose initial state is OPEN.
+ * The shop button plays the side-button sound and loads the shop scene.
  */
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 public class ButtonsPanel : MonoBehaviour 
 {
@@ -35,6 +37,13 @@ public class ButtonsPanel : MonoBehaviour
 	{
 		SFXScript.SFXController.OnMenuButtonPressed ();
 		OpenSideButtons();
+	}
+
+	public void OnShopButtonPressed()
+	{
+		SFXScript.SFXController.OnSideButtonsPressed ();
+		// "Test" is the shop scene; TutorialScript waits for a scene of that name too.
+		SceneManager.LoadScene("Test");
 	}
 
 	public void OpenSideButtons()

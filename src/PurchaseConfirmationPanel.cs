@@ -37,7 +37,7 @@ public class PurchaseConfirmationPanel : MonoBehaviour {
 		itemObj.GetComponent<Image>().overrideSprite = itemSprite;
 
 		//GET PRICE CURRENCY IMAGE
-		string currencyPath = "Images/Icons/" + (DataController.Controller.GetPriceCurrencyFor(item.Id) == GlobalVariables.MoneyType.COIN ? "coin_icon" : "diamond_icon");
+		string currencyPath = "Images/Icons/" + (DataController.Controller.GetPriceCurrencyFor(item.Id) == GlobalVariables.Currency.COIN ? "coin_icon" : "diamond_icon");
 		Sprite currencySprite = Resources.Load(currencyPath, typeof(Sprite)) as Sprite;
 		GameObject pricecurrencyObj = transform.Find("Currency").gameObject;
 		pricecurrencyObj.GetComponent<Image>().sprite = currencySprite;

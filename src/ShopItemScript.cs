@@ -71,7 +71,7 @@ public class ShopItemScript : MonoBehaviour {
 		price.text = DataController.Controller.GetPriceFor (item.Id).ToString ();
 		GlobalVariables.Currency currency = DataController.Controller.GetPriceCurrencyFor (item.Id);
 		// Any currency other than coins gets the diamond icon.
-		string iconName = currency == GlobalVariables.Currency.Coins ? "coin_icon" : "diamond_icon";
+		string iconName = currency == GlobalVariables.Currency.COIN ? "coin_icon" : "diamond_icon";
 		string iconLocation = "Images/icons/" + iconName;
 		currencyImage.sprite = Resources.Load(iconLocation, typeof(Sprite)) as Sprite;
 	}
@@ -142,7 +142,7 @@ public class ShopItemScript : MonoBehaviour {
 		float diamondAverage = 0f;
 		finalString += "[ ";
 		foreach (Gift g in gifts) {
-			if (g.Currency == GlobalVariables.Currency.Coins) {
+			if (g.Currency == GlobalVariables.Currency.COIN) {
 				coinSum += g.Amount;
 				coinCount += 1;
 				finalString += " " + g.Amount.ToString () + "c";

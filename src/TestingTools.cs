@@ -310,7 +310,7 @@ public class TestingTools : MonoBehaviour {
 				chosenDamage += chosenDamageValue;
 				GlobalVariables.Currency currency = Util.PickGiftCurrency (chosenCatGenerousity, itemWorth);
 				int giftAmount = Util.PickGiftAmount (chosenCatGenerousity, itemWorth, currency);
-				if (currency == GlobalVariables.Currency.Coins) {
+				if (currency == GlobalVariables.Currency.COIN) {
 					coinSum += giftAmount;
 					coinCount += 1;
 				} else {

@@ -81,7 +81,7 @@ public class TutorialScript : MonoBehaviour
     IEnumerator StartTutorial()
     {        
         // go to shop
-        if (DataController.Controller.TutState == GlobalVariables.TutorialState.NOT_STARTED)
+        if (DataController.Controller.TutState == GlobalVariables.TutorialState.START)
         {
             // Each stage sets TutState before finishing, so after UnlockShop returns the next
             // check sees SHOP_UNLOCKED and goes straight on to UnlockInventory.
@@ -130,7 +130,7 @@ public class TutorialScript : MonoBehaviour
         yield return StartCoroutine(showMessage("All you have to do is make sure the food bowl is filled and there are toys in the room.", false, CAT_REGULAR));
         yield return StartCoroutine(showMessage("Here's 50 coins to get you started!", false, CAT_COINS));
 
-        // The state stays NOT_STARTED until both purchases are done, so a restart before then
+        // The state stays START until both purchases are done, so a restart before then
         // replays this stage from its first message, including this call.
         DataController.Controller.IncreaseBalance(50);
 
@@ -352,7 +352,7 @@ public class TutorialScript : MonoBehaviour
         float pos_y = rectTransform.position.y;
         // The hole is moved to the object's world position so it sits over the spotlighted
         // control.
-        mask.GetComponent<AnimationsScript>().MoveTo(pos_x, pos_y, duration: 0.6f); // move it to the position of the selected object
+        mask.GetComponent<AnimationsScript>().MoveTo(pos_x, pos_y, null, duration: 0.6f); // move it to the position of the selected object
     }
     
     private void unhighlightObject(float duration = 0.6f)
