@@ -2,10 +2,10 @@
  * Stand-in for the Unity player loop. It keeps every GameObject, runs the lifecycle of the
  * scripts (Awake and OnEnable when an object appears, Start before the first Update, Update, the
  * tap that Host delivers, the coroutines, LateUpdate, the end-of-frame coroutines, then the
- * objects destroyed during the frame with OnDisable and OnDestroy), loads scenes through the builders that the start registers,
- * copies objects for Instantiate and delivers taps and drags. Lifecycle methods are found by name
- * on private, protected and public methods alike, as Unity does. An exception in a script is
- * printed and kept in Host.Exceptions, and the frame goes on.
+ * objects destroyed during the frame with OnDisable and OnDestroy), loads scenes through the
+ * builders that the start registers and copies objects for Instantiate. Lifecycle methods are
+ * found by name on private, protected and public methods alike, as Unity does. An exception in a
+ * script is printed and kept in Host.Exceptions, and the frame goes on.
  */
 using System;
 using System.Collections;
