@@ -66,8 +66,9 @@ public class GalleryController : MonoBehaviour {
 		Util.CreateDirectory ();
 
 		string[] allFilesInDirectory = Directory.GetFiles (pathToImages);
-		// The files are walked backwards, so catImages holds them in the reverse of the order
-		// GetFiles returns.
+		System.Array.Sort (allFilesInDirectory);
+		// The files are sorted by name, which begins with the time taken, and walked backwards,
+		// so catImages holds them newest first.
 		for (int i = allFilesInDirectory.Length - 1; i >= 0; i--) {
 			string file = allFilesInDirectory [i];
 			if (!IsValidImage (file)) continue;

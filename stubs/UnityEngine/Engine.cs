@@ -441,7 +441,9 @@ namespace UnityEngine
 				if (current is Coroutine) {
 					Coroutine inner = (Coroutine)current;
 					if (inner.done) {
-						continue;
+						// A coroutine that has already ended lets its caller go on in the next frame.
+						co.resumeFrame = frameCount + 1;
+						return;
 					}
 					co.waitingOn = inner;
 					inner.waiters.Add(co);
