@@ -253,7 +253,11 @@ public static class Scenes
 	static void BuildDebug()
 	{
 		KeptObjects();
-		new GameObject("TestingTools").AddComponent<TestingTools>();
+		TestingTools tools = new GameObject("TestingTools").AddComponent<TestingTools>();
+		MakeButton("ActivityLogButton", null, -270, 850, 500, 120, null, null).onClick.AddListener(() =>
+			tools.StartCoroutine(tools.LogActivityForItems("ball", "yarn", "bed", "book", "catchews_regular")));
+		MakeButton("TimingLogButton", null, 270, 850, 500, 120, null, null).onClick.AddListener(() =>
+			tools.StartCoroutine(tools.LogCatTimingStatsForAllItems()));
 		GameObject placeholder = Picture("DebugPlaceholder", null, 0, 300, 400, 400).gameObject;
 		placeholder.AddComponent<Animator>();
 		DebugPlaceholder debugPlaceholder = placeholder.AddComponent<DebugPlaceholder>();
