@@ -17,14 +17,6 @@ namespace UnityEngine
 
 		public static IList<Exception> Exceptions { get { return Engine.exceptions; } }
 
-		public static int FrameCount { get { return Engine.frameCount; } }
-
-		public static void SetScreen(int width, int height)
-		{
-			Screen.width = width;
-			Screen.height = height;
-		}
-
 		public static void RegisterScene(string name, Action build) { Engine.sceneBuilders[name] = build; }
 
 		/// <summary>
