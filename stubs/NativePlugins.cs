@@ -47,11 +47,9 @@ namespace VoxelBusters.NativePlugins
 	public delegate void SharingCompletion (eShareResult _result);
 	public delegate void SaveImageToGalleryCompletion (bool _savedSuccessfully);
 
-	// SENT: shared fine; FAILED: could not share (e.g. the attached file is missing);
-	// CLOSED: closed without sending (never reported by this stand-in).
+	// SENT: shared fine; FAILED: could not share (e.g. the attached file is missing).
 	public enum eShareResult
 	{
-		CLOSED,
 		SENT,
 		FAILED
 	}
