@@ -194,14 +194,12 @@ public static class Scenes
 		inventoryScript.buttonsPanel = buttonsObj;
 		camera.buttonsPanelObj = buttonsObj;
 
-		// The side panels start hidden; each closes with its own button. The gallery drops its tiles
-		// on closing, as the profile's does, so that they are gone when it opens again.
+		// The side panels start hidden; each closes with its own button.
 		foreach (GameObject side in new[] { album, giftPanel, gallery, settings }) {
 			GameObject closing = side;
 			MakeButton("CloseButton", side, 430, 730, 120, 120, null, null).onClick.AddListener(() => closing.SetActive(false));
 			side.SetActive(false);
 		}
-		gallery.transform.Find("CloseButton").GetComponent<Button>().onClick.AddPersistentListener(galleryController, "RemoveAllImages");
 
 		BuildTutorial();
 	}

@@ -167,6 +167,9 @@ public class GalleryController : MonoBehaviour {
 		foreach (Transform viewTransform in listOfImages.transform) {
 			Destroy (viewTransform.gameObject);
 		}
+		// Destroy waits for the end of the frame, so the tiles are detached at once to keep them
+		// out of ImagesRendered when LoadImages follows in the same frame.
+		listOfImages.transform.DetachChildren ();
 	}
 
 	private void UpdateLoadMoreButtonState(){

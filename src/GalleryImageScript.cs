@@ -28,6 +28,8 @@ public class GalleryImageScript : MonoBehaviour {
 	private Image imageComp;
 	private string fileName;
 	private string pathToImage;
+	private Texture2D texture;
+	private Sprite sprite;
 
 	// Use this for initialization
 	void Start () {
@@ -52,16 +54,22 @@ public class GalleryImageScript : MonoBehaviour {
 
 		// The 2×2 size is only a starting point, because LoadImage resizes the texture to the
 		// decoded image.
-		Texture2D texture = new Texture2D (2, 2);
+		texture = new Texture2D (2, 2);
 		texture.LoadImage (bytes);
 		yield return null;
 
 		// The sprite covers the whole texture, with its pivot at the bottom-left and 1 pixel per
 		// unit.
-		Sprite sprite = Sprite.Create(texture, new Rect(0f, 0f, texture.width, texture.height), new Vector2(0, 0), 1f);
+		sprite = Sprite.Create(texture, new Rect(0f, 0f, texture.width, texture.height), new Vector2(0, 0), 1f);
 		yield return null;
 
 		imageComp.sprite = sprite;
+	}
+
+	void OnDestroy() {
+		// The texture and sprite made at runtime are not freed with the tile, so they go with it.
+		Destroy (sprite);
+		Destroy (texture);
 	}
 
 	/// <summary>

@@ -362,6 +362,13 @@ public class JobTests : SceneTest
 		Assert.Equal(11, Go("Gallery/ListOfImages").transform.childCount);
 		Assert.Equal("11 pics", TextOf("Gallery/Counter"));
 		Assert.Equal(11, Directory.GetFiles(folder).Length);
+
+		// Reopened, the gallery loads a new first batch, and the old tiles' images are freed.
+		Sprite old = Get<Image>("Gallery/ListOfImages/GalleryImage(Clone)/Image").sprite;
+		Texture2D oldTexture = old.texture;
+		Run("click Gallery/CloseButton", "click GalleryButton", "wait 0.5");
+		Assert.Equal(10, Go("Gallery/ListOfImages").transform.childCount);
+		Assert.True(old == null && oldTexture == null);
 		Assert.Empty(Host.Exceptions);
 	}
 

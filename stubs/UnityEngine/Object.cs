@@ -292,6 +292,13 @@ namespace UnityEngine
 			Engine.OnActiveChanged(gameObject, wasActive);
 		}
 
+		public void DetachChildren()
+		{
+			foreach (Transform child in new List<Transform>(children)) {
+				child.SetParent(null, true);
+			}
+		}
+
 		/// <summary>
 		/// A name or a path of names below this transform; inactive children are found too.
 		/// </summary>
