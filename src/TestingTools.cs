@@ -17,7 +17,7 @@ public class TestingTools : MonoBehaviour {
 
 	/// <summary>
 	/// Steps four item slots and a food slot together, one step per frame, until every slot's
-	/// health is spent; an empty id starts that slot at 0 health. In each step an occupied slot
+	/// health is spent; an empty id leaves that slot out. In each step an occupied slot
 	/// asks whether its cat leaves, marked 'l', and only then is damage taken off its health. An
 	/// empty slot tries shuffled attractable cats and marks the first one accepted with 'p', or
 	/// logs '[- 10 min -]' if none accept. Slots go in order, so a cat placed earlier in a step is
@@ -42,7 +42,7 @@ public class TestingTools : MonoBehaviour {
 			string output = string.Empty;
 
 			// item one
-			if (itemOne != null) {
+			if (itemOne != string.Empty) {
 				if (catOne != string.Empty) {
 					bool shouldRemove = Util.ShouldRemoveCat (itemOne, catOne);
 					if (shouldRemove) {
@@ -78,7 +78,7 @@ public class TestingTools : MonoBehaviour {
 			output += " , ";
 
 			// item two
-			if (itemTwo != null) {
+			if (itemTwo != string.Empty) {
 				if (catTwo != string.Empty) {
 					bool shouldRemove = Util.ShouldRemoveCat (itemTwo, catTwo);
 					if (shouldRemove) {
@@ -112,7 +112,7 @@ public class TestingTools : MonoBehaviour {
 			output += " , ";
 
 			// item three
-			if (itemThree != null) {
+			if (itemThree != string.Empty) {
 				if (catThree != string.Empty) {
 					bool shouldRemove = Util.ShouldRemoveCat (itemThree, catThree);
 					if (shouldRemove) {
@@ -147,7 +147,7 @@ public class TestingTools : MonoBehaviour {
 			output += " , ";
 
 			// item four
-			if (itemFour != null) {
+			if (itemFour != string.Empty) {
 				if (catFour != string.Empty) {
 					bool shouldRemove = Util.ShouldRemoveCat (itemFour, catFour);
 					if (shouldRemove) {
@@ -182,7 +182,7 @@ public class TestingTools : MonoBehaviour {
 
 
 			// food
-			if (food != null) {
+			if (food != string.Empty) {
 				if (catFood != string.Empty) {
 					bool shouldRemove = Util.ShouldRemoveCat (food, catFood);
 					if (shouldRemove) {
@@ -321,8 +321,9 @@ public class TestingTools : MonoBehaviour {
 			}
 		}
 		// These averages use integer division and truncate; for example, coinSum 250 over
-		// coinCount 4 logs 62. The sum averages are per run.
-		string finalString = itemId + ", c_av: " + (coinSum / coinCount).ToString () + ", c_sum_av: " + (coinSum / runs).ToString () + ", d_av: " + (diamondSum / diamondCount).ToString () + ", d_sum_av: " + (diamondSum / runs).ToString ();
+		// coinCount 4 logs 62, and a currency that no gift came in logs 0. The sum averages are
+		// per run.
+		string finalString = itemId + ", c_av: " + (coinSum / Mathf.Max (coinCount, 1)).ToString () + ", c_sum_av: " + (coinSum / runs).ToString () + ", d_av: " + (diamondSum / Mathf.Max (diamondCount, 1)).ToString () + ", d_sum_av: " + (diamondSum / runs).ToString ();
 		finalString += ", dam_av: " + (damageSum / totalTries).ToString () + ", run_av: " + (totalTries / runs).ToString () + ", repair Cost: " + repairPrice.ToString ();
 		// Coin rate is the percentage of gifts paid in coins. Profit is average coins per run
 		// minus the repair price; for example, 5000 coins over 100 runs with a repair price of 30

@@ -395,14 +395,32 @@ public class JobTests : SceneTest
 		Assert.Empty(Host.Exceptions);
 	}
 
+	/// <summary>Every gift comes out in coins.</summary>
+	class AllCoins : System.Random
+	{
+		public AllCoins() : base(7) { }
+		public override double NextDouble() { return 0.99; }
+	}
+
 	[Fact]
 	public void DebugSceneReportsEachItemWithCatsTestsAnAnimationAndDragSnapsBack()
 	{
+		// No diamond gift in a report leaves its diamond average at 0.
+		Util.rand = new AllCoins();
 		string log = Load("Debug");
+		Assert.Matches(@"(?m)^ball, c_av: \d+, c_sum_av: \d+, d_av: 0, d_sum_av: 0, ", log);
 		foreach (ShopItem item in Dc.ShopItems) {
 			int lines = Regex.Matches(log, "(?m)^" + item.Id + ", c_av: ").Count;
 			Assert.True(lines == (Dc.GetAttractableCatsFor(item.Id).Count > 0 ? 1 : 0), item.Id + ": " + lines + " report lines");
 		}
+
+		// An empty id leaves its slot out of the activity log.
+		TestingTools tools = Get<TestingTools>("TestingTools");
+		tools.StartCoroutine(tools.LogActivityForItems("ball", "", "", "", ""));
+		string activity = Run("wait 5");
+		Assert.Matches(@"(?m)^\[\w+ p \] ,  ,  ,  , $", activity);
+		Assert.DoesNotMatch(@"(?m)^\[.*\] , .*\[", activity);
+		Assert.Empty(Host.Exceptions);
 
 		Run("click DebugPlaceholder");
 		string pair = TextOf("AnimationTesterButton(Clone)/Text");
