@@ -1,5 +1,5 @@
 /*
- * When the shop scene opens, turns off vertical scrolling of the items and food panels if the
+ * When the shop scene opens, turns off vertical scrolling of the items and food panels until the
  * tutorial state is DONE, then plays the shop-entered sound.
  * The home button plays the home sound and loads the Bedroom scene.
  */
@@ -12,7 +12,7 @@ public class ShopSceneView : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// vertical scrolling needs to be disable for tutorial where players have to find item to continue
-		if (DataController.Controller.TutState == GlobalVariables.TutorialState.DONE) {
+		if (DataController.Controller.TutState != GlobalVariables.TutorialState.DONE) {
 			DisableVerticalScrolling ();
 		}
 		SFXScript.SFXController.OnShopEntered ();

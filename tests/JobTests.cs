@@ -122,6 +122,8 @@ public class JobTests : SceneTest
 		Assert.Equal("Test", SceneManager.GetActiveScene().name);
 		string cashier = Dc.Cashier == GlobalVariables.CashierCat.SALT ? "Salt" : "Pepper";
 		Assert.Equal("Animation/cats/animationObjects/" + cashier, Get<Animator>("CashierCat").runtimeAnimatorController.name);
+		// Vertical scrolling is off only during the tutorial.
+		Assert.True(Get<ScrollRect>("ItemsPanel").vertical && Get<ScrollRect>("FoodPanel").vertical);
 
 		string first = Run("click ball");
 		Assert.Equal(Dc.ItemDescriptionByCashier("ball"), TextOf("BottomPanel/GreyPanel/DescriptionBox"));
