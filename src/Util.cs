@@ -23,17 +23,17 @@ public static class Util
 
 	//called by the death timer to figure out what the gift will be
 	public static GlobalVariables.Currency PickGiftCurrency(int generousity, int worth){
-		// The division is integer, so threshold is a whole number. Products under 130 give 0,
-		// which the next line raises to 0.03. Products of 130 or more give at least 1, and then
-		// NextDouble, which is below 1, always picks DIAMOND.
-		float threshold = generousity * worth /130;
+		// The threshold grows with the product; for example, generousity 8 and worth 6 give
+		// 48/130, about 0.37. Products of 130 or more give at least 1, and then NextDouble, which
+		// is below 1, always picks DIAMOND.
+		float threshold = generousity * worth /130f;
 		// Any threshold of 0.05 or less becomes 0.03.
 		threshold = threshold > 0.05f ? threshold : 0.03f;
 
 		GlobalVariables.Currency currency;
 
 		if (rand.NextDouble() <= threshold) {
-			currency = GlobalVariables.Currency.DIAMOND; //3% of chance to get a diamond as a gift
+			currency = GlobalVariables.Currency.DIAMOND; //at least 3% of chance to get a diamond as a gift
 		} else {
 			currency = GlobalVariables.Currency.COIN;
 		}

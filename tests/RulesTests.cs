@@ -27,6 +27,20 @@ public class RulesTests : GameTest
 		}
 	}
 
+	/// <summary>Always draws 0.2 from NextDouble.</summary>
+	class Fixed : System.Random
+	{
+		public override double NextDouble() { return 0.2; }
+	}
+
+	[Fact]
+	public void GiftCurrencyTurnsToDiamondsMoreOftenForAGenerousCatOnAWorthyItem()
+	{
+		Util.rand = new Fixed();
+		Assert.Equal(GlobalVariables.Currency.DIAMOND, Util.PickGiftCurrency(8, 6));
+		Assert.Equal(GlobalVariables.Currency.COIN, Util.PickGiftCurrency(2, 3));
+	}
+
 	/// <summary>Draws 0, 1, 2, ... in turn, so consecutive picks go through every weight.</summary>
 	class Cycling : System.Random
 	{
