@@ -95,7 +95,7 @@ public class CutOutGraphic : Graphic, ICanvasRaycastFilter
         vh.AddVert(a0, color, new Vector2(0f, 0f));
         vh.AddVert(a1, color, new Vector2(0f, 1f));
         vh.AddVert(a2, color, new Vector2(maskUVLeft, 1f));
-        vh.AddVert(a3, color, new Vector2(maskUVLeft, 1f));
+        vh.AddVert(a3, color, new Vector2(maskUVRight, 1f));
         vh.AddVert(a4, color, new Vector2(1f, 1f));
         vh.AddVert(a5, color, new Vector2(1f, 0f));
         vh.AddVert(a6, color, new Vector2(maskUVRight, 0f));
@@ -103,7 +103,7 @@ public class CutOutGraphic : Graphic, ICanvasRaycastFilter
         vh.AddVert(a8, color, new Vector2(maskUVLeft, maskUVBottom));
         vh.AddVert(a9, color, new Vector2(maskUVLeft, maskUVTop));
         vh.AddVert(a10, color, new Vector2(maskUVRight, maskUVTop));
-        vh.AddVert(a11, color, new Vector2(maskUVRight, maskUVTop));
+        vh.AddVert(a11, color, new Vector2(maskUVRight, maskUVBottom));
  
         // Triangle pairs fill a left column, a top strip, a right column and a bottom strip,
         // leaving the mask rect undrawn.

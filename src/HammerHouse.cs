@@ -43,7 +43,7 @@ public class HammerHouse : StateMachineBehaviour {
 			//10% go back to regular blink
 			transitions.Add(0);intervals.Add(1);
 			//10% lick paw
-			transitions.Add(1);intervals.Add(2);
+			transitions.Add(2);intervals.Add(2);
 			break;
 		case AState.LICK:
 			//10% go back to regular blink

@@ -47,10 +47,10 @@ public class HammerLaptop : StateMachineBehaviour {
 			//10% deep asleep
 			transitions.Add(3);intervals.Add(1);
 			break;
-		// Target 3 is this case's only entry.
+		// Target 0 is this case's only entry.
 		case AState.SLEEPING:
 			//10% go back to sitting
-			transitions.Add(3);intervals.Add(1);
+			transitions.Add(0);intervals.Add(1);
 			break;
 		}
 

@@ -36,7 +36,7 @@ using UnityEngine.UI;
 		{
 			while (_scrollRect.horizontalNormalizedPosition > 0.005f) {
 	            float value = _scrollRect.horizontalNormalizedPosition;
-	            _scrollRect.horizontalNormalizedPosition = Mathf.Min (value - speed, 1.0f);
+	            _scrollRect.horizontalNormalizedPosition = Mathf.Max (value - speed, 0.0f);
 	            yield return null;           
 	        }
 	    }

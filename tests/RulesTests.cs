@@ -27,6 +27,15 @@ public class RulesTests : GameTest
 		}
 	}
 
+	[Fact]
+	public void LaptopCatGoesBackToSittingFromSleeping()
+	{
+		HammerLaptop laptop = new HammerLaptop { state = HammerLaptop.AState.SLEEPING };
+		Animator animator = new GameObject("a").AddComponent<Animator>();
+		laptop.OnStateEnter(animator, default(AnimatorStateInfo), 0);
+		Assert.Equal((int)HammerLaptop.AState.SITTING, animator.GetInteger("nextAnimation"));
+	}
+
 	/// <summary>Always draws 0.2 from NextDouble.</summary>
 	class Fixed : System.Random
 	{
