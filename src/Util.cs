@@ -212,9 +212,9 @@ public static class Util
     }
 
     public static string ScreenShotName() {
-        // Returns a full path, and the local timestamp has one-second resolution, so two shots in
-        // the same second with the same visible cats get the same name.
-        return string.Format("{0}/{1}/screen_{2}_{3}.jpg" , Application.persistentDataPath , GlobalVariables.SCREENSHOTS_DIRECTORY ,System.DateTime.Now.ToString("yyyy-MM-dd_HH-mm-ss") , DataController.Controller.GetAllVisibleCatsString());
+        // Returns a full path, and the local timestamp has millisecond resolution, so two shots in
+        // the same second with the same visible cats get names of their own.
+        return string.Format("{0}/{1}/screen_{2}_{3}.jpg" , Application.persistentDataPath , GlobalVariables.SCREENSHOTS_DIRECTORY ,System.DateTime.Now.ToString("yyyy-MM-dd_HH-mm-ss-fff") , DataController.Controller.GetAllVisibleCatsString());
     }
 
 	public static Vector3 GetCenter(RectTransform rect){

@@ -290,12 +290,14 @@ public class JobTests : SceneTest
 		string folder = Path.Combine(dir, GlobalVariables.SCREENSHOTS_DIRECTORY);
 		Assert.Contains("analytics: picture_taken", Run("click CameraButton", "click ShutterButton"));
 		Assert.NotNull(Go("Flash"));
-		Run("wait 0.2");
+		// A second shot a moment later is a photo of its own.
+		Run("wait 0.1", "click ShutterButton", "wait 0.2");
 		Texture2D photo = new Texture2D(2, 2);
-		WaitFor(() => Directory.GetFiles(folder).Length == 1 && photo.LoadImage(File.ReadAllBytes(Directory.GetFiles(folder)[0])));
+		WaitFor(() => Directory.GetFiles(folder).Length == 2 && photo.LoadImage(File.ReadAllBytes(Directory.GetFiles(folder)[0])));
 		string name = Path.GetFileName(Directory.GetFiles(folder)[0]);
-		Assert.Matches(@"^screen_\d{4}-\d\d-\d\d_\d\d-\d\d-\d\d_beast\.jpg$", name);
+		Assert.Matches(@"^screen_\d{4}-\d\d-\d\d_\d\d-\d\d-\d\d-\d{3}_beast\.jpg$", name);
 		Assert.Equal((Screen.width, Screen.height), (photo.width, photo.height));
+		File.Delete(Directory.GetFiles(folder).Single(f => Path.GetFileName(f) != name));
 
 		Transform background = Go("Background").transform;
 		for (int i = 0; i < 40; i++) {
