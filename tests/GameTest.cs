@@ -27,6 +27,16 @@ public abstract class GameTest : IDisposable
 		return new GameObject("DataController").AddComponent<DataController>();
 	}
 
+	/// <summary>Draws the given value from every NextDouble, and the rest as Random(7).</summary>
+	protected class FixedDouble : System.Random
+	{
+		readonly double value;
+
+		public FixedDouble(double value) : base(7) { this.value = value; }
+
+		public override double NextDouble() { return value; }
+	}
+
 	public void Dispose()
 	{
 		Host.Quit();

@@ -399,18 +399,11 @@ public class JobTests : SceneTest
 		Assert.Empty(Host.Exceptions);
 	}
 
-	/// <summary>Every gift comes out in coins.</summary>
-	class AllCoins : System.Random
-	{
-		public AllCoins() : base(7) { }
-		public override double NextDouble() { return 0.99; }
-	}
-
 	[Fact]
 	public void DebugSceneReportsEachItemWithCatsTestsAnAnimationAndDragSnapsBack()
 	{
-		// No diamond gift in a report leaves its diamond average at 0.
-		Util.rand = new AllCoins();
+		// Every gift in coins: no diamond gift in a report leaves its diamond average at 0.
+		Util.rand = new FixedDouble(0.99);
 		string log = Load("Debug");
 		Assert.Matches(@"(?m)^ball, c_av: \d+, c_sum_av: \d+, d_av: 0, d_sum_av: 0, ", log);
 		foreach (ShopItem item in Dc.ShopItems) {

@@ -36,16 +36,10 @@ public class RulesTests : GameTest
 		Assert.Equal((int)HammerLaptop.AState.SITTING, animator.GetInteger("nextAnimation"));
 	}
 
-	/// <summary>Always draws 0.2 from NextDouble.</summary>
-	class Fixed : System.Random
-	{
-		public override double NextDouble() { return 0.2; }
-	}
-
 	[Fact]
 	public void GiftCurrencyTurnsToDiamondsMoreOftenForAGenerousCatOnAWorthyItem()
 	{
-		Util.rand = new Fixed();
+		Util.rand = new FixedDouble(0.2);
 		Assert.Equal(GlobalVariables.Currency.DIAMOND, Util.PickGiftCurrency(8, 6));
 		Assert.Equal(GlobalVariables.Currency.COIN, Util.PickGiftCurrency(2, 3));
 	}
