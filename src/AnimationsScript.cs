@@ -29,8 +29,8 @@ public class AnimationsScript : MonoBehaviour {
 	void scaleAnimation() {
 		// Scale swings between 0.8 and 1.2 around 1, with a period of about 1.26 seconds (2π
 		// divided by speed 5); z stays 1.
-		float development = 1.0f + Mathf.Sin (Time.time * speed) * range;
-		transform.localScale = new Vector3 (development, development, 1.0f);
+		float scale = 1.0f + Mathf.Sin (Time.time * speed) * range;
+		transform.localScale = new Vector3 (scale, scale, 1.0f);
 	}
 
 	void stopScaleAnimation()

@@ -28,21 +28,21 @@ public class BeastWater : StateMachineBehaviour
     public override void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
     {
 
-        List<int> Ids = new List<int>(); List<int> ws = new List<int>();
+        List<int> ids = new List<int>(); List<int> weights = new List<int>();
 
         switch (state)
         {
             // The weights 7, 3, 1, 1 sum to 12, so BLINK repeats itself 7 times in 12.
-            case AState.BLINK: Ids.Add(0); ws.Add(7); Ids.Add(1); ws.Add(3); Ids.Add(2); ws.Add(1); Ids.Add(3); ws.Add(1); break;
-            case AState.TAIL:  Ids.Add(0); ws.Add(2); Ids.Add(1); ws.Add(1);  break;
-            case AState.SWIM: Ids.Add(0); ws.Add(3); Ids.Add(2); ws.Add(1); break;
+            case AState.BLINK: ids.Add(0); weights.Add(7); ids.Add(1); weights.Add(3); ids.Add(2); weights.Add(1); ids.Add(3); weights.Add(1); break;
+            case AState.TAIL:  ids.Add(0); weights.Add(2); ids.Add(1); weights.Add(1);  break;
+            case AState.SWIM: ids.Add(0); weights.Add(3); ids.Add(2); weights.Add(1); break;
             // DOWN has a single candidate, so it always hands over to DRINK (4).
-            case AState.DOWN: Ids.Add(4); ws.Add(1);  break;
-            case AState.DRINK: Ids.Add(4); ws.Add(1); Ids.Add(5); ws.Add(1); break;
-            case AState.UP: Ids.Add(0); ws.Add(1); break;
+            case AState.DOWN: ids.Add(4); weights.Add(1);  break;
+            case AState.DRINK: ids.Add(4); weights.Add(1); ids.Add(5); weights.Add(1); break;
+            case AState.UP: ids.Add(0); weights.Add(1); break;
         }
                  
-        int index = Util.PickTransition(Ids, ws);
+        int index = Util.PickTransition(ids, weights);
         animator.SetInteger("nextAnimation", index);
     }
 }

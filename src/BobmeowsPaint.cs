@@ -19,23 +19,23 @@ public class BobmeowsPaint : StateMachineBehaviour
     public AState state = AState.PAINT;
     public override void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
     {
-        List<int> Ids = new List<int>(); List<int> ws = new List<int>();
+        List<int> ids = new List<int>(); List<int> weights = new List<int>();
 
         switch (state)
         {
             // The ids follow AState's order (PAINT 0 to BRUSH 4). PAINT repeats with weight 5 of
             // 7.
-            case AState.PAINT: Ids.Add(0); ws.Add(5); Ids.Add(1); ws.Add(1); Ids.Add(2); ws.Add(1); break;
-            case AState.HAPPY: Ids.Add(0); ws.Add(3); Ids.Add(1); ws.Add(1); Ids.Add(2); ws.Add(2); break;
-            case AState.STEPBACK: Ids.Add(3); ws.Add(1); break;
+            case AState.PAINT: ids.Add(0); weights.Add(5); ids.Add(1); weights.Add(1); ids.Add(2); weights.Add(1); break;
+            case AState.HAPPY: ids.Add(0); weights.Add(3); ids.Add(1); weights.Add(1); ids.Add(2); weights.Add(2); break;
+            case AState.STEPBACK: ids.Add(3); weights.Add(1); break;
             // BLINK repeats itself 5 times in 7, and BRUSH (4) and PAINT (0) each get 1 in 7.
-            case AState.BLINK: Ids.Add(3); ws.Add(5); Ids.Add(4); ws.Add(1); Ids.Add(0); ws.Add(1); break;
-            case AState.BRUSH: Ids.Add(0); ws.Add(5); Ids.Add(1); ws.Add(1); break;
+            case AState.BLINK: ids.Add(3); weights.Add(5); ids.Add(4); weights.Add(1); ids.Add(0); weights.Add(1); break;
+            case AState.BRUSH: ids.Add(0); weights.Add(5); ids.Add(1); weights.Add(1); break;
 
 
         }
 
-        int index = Util.PickTransition(Ids, ws);
+        int index = Util.PickTransition(ids, weights);
         animator.SetInteger("nextAnimation", index);
     }
 }

@@ -15,15 +15,15 @@ public class BrownieBook : StateMachineBehaviour
     public override void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
     {
 
-        List<int> Ids = new List<int>(); List<int> ws = new List<int>();
+        List<int> ids = new List<int>(); List<int> weights = new List<int>();
 
         switch (state)
         {
-            case AState.SLEEP: Ids.Add(0); ws.Add(1);  break;  
+            case AState.SLEEP: ids.Add(0); weights.Add(1);  break;  
 
         }
 
-        int index = Util.PickTransition(Ids, ws);
+        int index = Util.PickTransition(ids, weights);
         animator.SetInteger("nextAnimation", index);
     }
 }

@@ -27,27 +27,27 @@ public class BrownieCushion : StateMachineBehaviour
     public override void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
     {
 
-        List<int> Ids = new List<int>(); List<int> ws = new List<int>();
+        List<int> ids = new List<int>(); List<int> weights = new List<int>();
 
         switch (state)
         {
             // The weights 5, 2, 2, 1, 2 sum to 12. BLINK repeats 5 times in 12 and reaches LAY (6)
             // only 1 time in 12, and it is the only state that leads into the lying branch.
-            case AState.BLINK: Ids.Add(0); ws.Add(5); Ids.Add(2); ws.Add(2); Ids.Add(5); ws.Add(2); Ids.Add(6); ws.Add(1); Ids.Add(1); ws.Add(2); break;
-            case AState.TAIL: Ids.Add(1); ws.Add(1); Ids.Add(0); ws.Add(2); break;
-            case AState.START_LICK: Ids.Add(3); ws.Add(1);  break;
-            case AState.LICK: Ids.Add(3); ws.Add(1); Ids.Add(4); ws.Add(1); break;
-            case AState.AFTER_LICK: Ids.Add(0); ws.Add(1); break;
-            case AState.NOSE_LICK: Ids.Add(0); ws.Add(1); break;
-            case AState.LAY: Ids.Add(7); ws.Add(1); break;
+            case AState.BLINK: ids.Add(0); weights.Add(5); ids.Add(2); weights.Add(2); ids.Add(5); weights.Add(2); ids.Add(6); weights.Add(1); ids.Add(1); weights.Add(2); break;
+            case AState.TAIL: ids.Add(1); weights.Add(1); ids.Add(0); weights.Add(2); break;
+            case AState.START_LICK: ids.Add(3); weights.Add(1);  break;
+            case AState.LICK: ids.Add(3); weights.Add(1); ids.Add(4); weights.Add(1); break;
+            case AState.AFTER_LICK: ids.Add(0); weights.Add(1); break;
+            case AState.NOSE_LICK: ids.Add(0); weights.Add(1); break;
+            case AState.LAY: ids.Add(7); weights.Add(1); break;
             // LAY_BLINK is the only exit from the lying loop, through GET_UP (9) at 1 in 5. SLEEP
             // only cycles between 8 and 7.
-            case AState.LAY_BLINK: Ids.Add(7); ws.Add(3);  Ids.Add(9); ws.Add(1);  Ids.Add(8); ws.Add(1); break;
-            case AState.SLEEP:  Ids.Add(8); ws.Add(2); Ids.Add(7); ws.Add(1); break;
-            case AState.GET_UP:  Ids.Add(0); ws.Add(1); break;
+            case AState.LAY_BLINK: ids.Add(7); weights.Add(3);  ids.Add(9); weights.Add(1);  ids.Add(8); weights.Add(1); break;
+            case AState.SLEEP:  ids.Add(8); weights.Add(2); ids.Add(7); weights.Add(1); break;
+            case AState.GET_UP:  ids.Add(0); weights.Add(1); break;
         }
                  
-        int index = Util.PickTransition(Ids, ws);
+        int index = Util.PickTransition(ids, weights);
         animator.SetInteger("nextAnimation", index);
     }
 }

@@ -19,19 +19,19 @@ public class ButtonBook : StateMachineBehaviour
     public override void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
     {
 
-        List<int> Ids = new List<int>(); List<int> ws = new List<int>();
+        List<int> ids = new List<int>(); List<int> weights = new List<int>();
 
         switch (state)
         {
             // READING continues 4 times in 5 and falls asleep 1 in 5.
-            case AState.READING: Ids.Add(0); ws.Add(4); Ids.Add(3); ws.Add(1); break; 
-            case AState.WAKING_UP: Ids.Add(0); ws.Add(1); break;
+            case AState.READING: ids.Add(0); weights.Add(4); ids.Add(3); weights.Add(1); break; 
+            case AState.WAKING_UP: ids.Add(0); weights.Add(1); break;
             // At weights 9 and 1, SLEEPING wakes (1) only once in 10 entries on average.
-            case AState.SLEEPING: Ids.Add(2); ws.Add(9); Ids.Add(1); ws.Add(1); break;
-            case AState.FALLING_ASLEEP: Ids.Add(2); ws.Add(1); break;
+            case AState.SLEEPING: ids.Add(2); weights.Add(9); ids.Add(1); weights.Add(1); break;
+            case AState.FALLING_ASLEEP: ids.Add(2); weights.Add(1); break;
         }
                  
-        int index = Util.PickTransition(Ids, ws);
+        int index = Util.PickTransition(ids, weights);
         animator.SetInteger("nextAnimation", index);
     }
 }

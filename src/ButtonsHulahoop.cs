@@ -18,18 +18,18 @@ public class ButtonsHulahoop : StateMachineBehaviour
     public override void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
     {
 
-        List<int> Ids = new List<int>(); List<int> ws = new List<int>();
+        List<int> ids = new List<int>(); List<int> weights = new List<int>();
 
         switch (state)
         {
             // With weights 9 and 1, the hoop falls (1) about once in 10 loops.
-            case AState.HULAHOOPING: Ids.Add(0); ws.Add(9); Ids.Add(1); ws.Add(1);  break;
-            case AState.HULAHOOP_FALLING_DOWN: Ids.Add(2); ws.Add(1); break;
-            case AState.PICKING_UP_HULAHOOP: Ids.Add(0); ws.Add(1); break;  
+            case AState.HULAHOOPING: ids.Add(0); weights.Add(9); ids.Add(1); weights.Add(1);  break;
+            case AState.HULAHOOP_FALLING_DOWN: ids.Add(2); weights.Add(1); break;
+            case AState.PICKING_UP_HULAHOOP: ids.Add(0); weights.Add(1); break;  
 
         }
 
-        int index = Util.PickTransition(Ids, ws);
+        int index = Util.PickTransition(ids, weights);
         animator.SetInteger("nextAnimation", index);
     }
 }

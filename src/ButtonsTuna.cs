@@ -24,28 +24,28 @@ public class ButtonsTuna : StateMachineBehaviour
     public override void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
     {
 
-        List<int> Ids = new List<int>(); List<int> ws = new List<int>();
+        List<int> ids = new List<int>(); List<int> weights = new List<int>();
 
         switch (state)
         {
-            case AState.SIT: Ids.Add(0); ws.Add(2); Ids.Add(1); ws.Add(1); break;
-            case AState.FACE_DOWN: Ids.Add(2); ws.Add(1); break;
-            case AState.EAT: Ids.Add(2); ws.Add(2); Ids.Add(3); ws.Add(1); break;
-            case AState.FACE_DOWN_BACK: Ids.Add(4); ws.Add(1); break;
-            case AState.CHEW: Ids.Add(4); ws.Add(1); Ids.Add(5); ws.Add(1); break;
+            case AState.SIT: ids.Add(0); weights.Add(2); ids.Add(1); weights.Add(1); break;
+            case AState.FACE_DOWN: ids.Add(2); weights.Add(1); break;
+            case AState.EAT: ids.Add(2); weights.Add(2); ids.Add(3); weights.Add(1); break;
+            case AState.FACE_DOWN_BACK: ids.Add(4); weights.Add(1); break;
+            case AState.CHEW: ids.Add(4); weights.Add(1); ids.Add(5); weights.Add(1); break;
             // The weights 4, 1, 2 sum to 7. AFTER_EAT stays 4 in 7, goes back to FACE_DOWN (1) 1
             // in 7, or licks its nose (6) 2 in 7.
-            case AState.AFTER_EAT: Ids.Add(5); ws.Add(4); Ids.Add(1); ws.Add(1); Ids.Add(6); ws.Add(2); break;
-            case AState.LICK_NOSE: Ids.Add(7); ws.Add(1); break;
+            case AState.AFTER_EAT: ids.Add(5); weights.Add(4); ids.Add(1); weights.Add(1); ids.Add(6); weights.Add(2); break;
+            case AState.LICK_NOSE: ids.Add(7); weights.Add(1); break;
             // AFTER_LICK stays 4 in 7, cleans its face (8) 1 in 7, or returns to FACE_DOWN (1) 2
             // in 7.
-            case AState.AFTER_LICK: Ids.Add(7); ws.Add(4); Ids.Add(8); ws.Add(1); Ids.Add(1); ws.Add(2); break;
-            case AState.FACE_CLEAN: Ids.Add(0); ws.Add(1); break;
+            case AState.AFTER_LICK: ids.Add(7); weights.Add(4); ids.Add(8); weights.Add(1); ids.Add(1); weights.Add(2); break;
+            case AState.FACE_CLEAN: ids.Add(0); weights.Add(1); break;
 
 
         }
 
-        int index = Util.PickTransition(Ids, ws);
+        int index = Util.PickTransition(ids, weights);
         animator.SetInteger("nextAnimation", index);
     }
 }

@@ -24,24 +24,24 @@ public class ChieffluffumsDonut : StateMachineBehaviour
     public override void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
     {
 
-        List<int> Ids = new List<int>(); List<int> ws = new List<int>();
+        List<int> ids = new List<int>(); List<int> weights = new List<int>();
 
         switch (state)
         {
             // All five candidates carry weight 1, so each is picked 1 time in 5. This is the only
             // state that starts EAT, DRINK or LOOKAROUND.
-            case AState.BLINK: Ids.Add(0); ws.Add(1); Ids.Add(1); ws.Add(1); Ids.Add(2); ws.Add(1); Ids.Add(6); ws.Add(1); Ids.Add(7); ws.Add(1);  break;
-            case AState.TAIL: Ids.Add(0); ws.Add(1); Ids.Add(1); ws.Add(1);  break;
-            case AState.EAT: Ids.Add(3); ws.Add(1); break;
+            case AState.BLINK: ids.Add(0); weights.Add(1); ids.Add(1); weights.Add(1); ids.Add(2); weights.Add(1); ids.Add(6); weights.Add(1); ids.Add(7); weights.Add(1);  break;
+            case AState.TAIL: ids.Add(0); weights.Add(1); ids.Add(1); weights.Add(1);  break;
+            case AState.EAT: ids.Add(3); weights.Add(1); break;
             // CHEW repeats, eats again (4) or puts the donut back (5), each 1 time in 3.
-            case AState.CHEW: Ids.Add(3); ws.Add(1); Ids.Add(5); ws.Add(1); Ids.Add(4); ws.Add(1); break;
-            case AState.EATAFTERCHEW: Ids.Add(3); ws.Add(1); break;
-            case AState.PUTBACKDONUT: Ids.Add(0); ws.Add(1); break;
-            case AState.DRINK:  Ids.Add(0); ws.Add(1); break;
-            case AState.LOOKAROUND: Ids.Add(0); ws.Add(1); break;
+            case AState.CHEW: ids.Add(3); weights.Add(1); ids.Add(5); weights.Add(1); ids.Add(4); weights.Add(1); break;
+            case AState.EATAFTERCHEW: ids.Add(3); weights.Add(1); break;
+            case AState.PUTBACKDONUT: ids.Add(0); weights.Add(1); break;
+            case AState.DRINK:  ids.Add(0); weights.Add(1); break;
+            case AState.LOOKAROUND: ids.Add(0); weights.Add(1); break;
         }
 
-        int index = Util.PickTransition(Ids, ws);
+        int index = Util.PickTransition(ids, weights);
         animator.SetInteger("nextAnimation", index);
     }
 }

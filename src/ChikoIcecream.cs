@@ -22,26 +22,26 @@ public class ChikoIcecream : StateMachineBehaviour
     public AState state = AState.SIT;
     public override void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
     {
-        List<int> Ids = new List<int>(); List<int> ws = new List<int>();
+        List<int> ids = new List<int>(); List<int> weights = new List<int>();
 
         switch (state)
         {
-            case AState.SIT: Ids.Add(0); ws.Add(2); Ids.Add(1); ws.Add(1);  break;
-            case AState.FACE_DOWN: Ids.Add(2); ws.Add(1);  break;
+            case AState.SIT: ids.Add(0); weights.Add(2); ids.Add(1); weights.Add(1);  break;
+            case AState.FACE_DOWN: ids.Add(2); weights.Add(1);  break;
             // Of total weight 6, LICK repeats 3 times, finishes (4) 2 times and bites (3) once.
-            case AState.LICK: Ids.Add(3); ws.Add(1); Ids.Add(2); ws.Add(3); Ids.Add(4); ws.Add(2); break;
-            case AState.BITE: Ids.Add(4); ws.Add(1); break;
-            case AState.FACE_DOWN_BACK: Ids.Add(5); ws.Add(2); Ids.Add(7); ws.Add(1);  break;
+            case AState.LICK: ids.Add(3); weights.Add(1); ids.Add(2); weights.Add(3); ids.Add(4); weights.Add(2); break;
+            case AState.BITE: ids.Add(4); weights.Add(1); break;
+            case AState.FACE_DOWN_BACK: ids.Add(5); weights.Add(2); ids.Add(7); weights.Add(1);  break;
             // SIT_BACK stays 5 times in 7 and licks its nose (6) 2 times in 7.
-            case AState.SIT_BACK: Ids.Add(6); ws.Add(2); Ids.Add(5); ws.Add(5); break;
-            case AState.LICK_NOSE: Ids.Add(0); ws.Add(3); Ids.Add(7); ws.Add(1); break;
+            case AState.SIT_BACK: ids.Add(6); weights.Add(2); ids.Add(5); weights.Add(5); break;
+            case AState.LICK_NOSE: ids.Add(0); weights.Add(3); ids.Add(7); weights.Add(1); break;
             // BRAIN_FREEZE, reachable from FACE_DOWN_BACK and LICK_NOSE, always returns to SIT.
-            case AState.BRAIN_FREEZE: Ids.Add(0); ws.Add(1); break;  
+            case AState.BRAIN_FREEZE: ids.Add(0); weights.Add(1); break;  
         }
         
         
 
-        int index = Util.PickTransition(Ids, ws);
+        int index = Util.PickTransition(ids, weights);
         animator.SetInteger("nextAnimation", index);
     }
 }

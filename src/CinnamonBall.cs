@@ -20,22 +20,22 @@ public class CinnamonBall : StateMachineBehaviour
     public AState state = AState.LIFTING_BALL;
     public override void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
     {
-        List<int> Ids = new List<int>(); List<int> ws = new List<int>();
+        List<int> ids = new List<int>(); List<int> weights = new List<int>();
 
         switch (state)
         {
             // LIFTING_BALL and BOUNCING_BALL share the same table, and neither lists id 0, so
             // lifting is never repeated directly.
-            case AState.LIFTING_BALL: Ids.Add(1); ws.Add(5); Ids.Add(2); ws.Add(3); Ids.Add(5); ws.Add(1);  break;
-            case AState.BOUNCING_BALL: Ids.Add(1); ws.Add(5); Ids.Add(2); ws.Add(3); Ids.Add(5); ws.Add(1);  break;
-            case AState.BITING_BALL: Ids.Add(3); ws.Add(4); Ids.Add(4); ws.Add(1); break;
+            case AState.LIFTING_BALL: ids.Add(1); weights.Add(5); ids.Add(2); weights.Add(3); ids.Add(5); weights.Add(1);  break;
+            case AState.BOUNCING_BALL: ids.Add(1); weights.Add(5); ids.Add(2); weights.Add(3); ids.Add(5); weights.Add(1);  break;
+            case AState.BITING_BALL: ids.Add(3); weights.Add(4); ids.Add(4); weights.Add(1); break;
             // At weights 8 and 1, chewing continues 8 times in 9 before the ball is released (4).
-            case AState.CHEWING_BALL: Ids.Add(3); ws.Add(8); Ids.Add(4); ws.Add(1); break;
-            case AState.RELEASING_BALL: Ids.Add(2); ws.Add(2); Ids.Add(1); ws.Add(7); Ids.Add(5); ws.Add(1); break;
-            case AState.DROPPING_BALL: Ids.Add(0); ws.Add(1); break;
+            case AState.CHEWING_BALL: ids.Add(3); weights.Add(8); ids.Add(4); weights.Add(1); break;
+            case AState.RELEASING_BALL: ids.Add(2); weights.Add(2); ids.Add(1); weights.Add(7); ids.Add(5); weights.Add(1); break;
+            case AState.DROPPING_BALL: ids.Add(0); weights.Add(1); break;
         }
 
-        int index = Util.PickTransition(Ids, ws);
+        int index = Util.PickTransition(ids, weights);
         // Logs when the returned value is above 5, the highest id any table here contains.
         if (index > 5)
             Debug.Log("Tester ERRORROROR");

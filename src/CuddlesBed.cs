@@ -21,23 +21,23 @@ public class CuddlesBed : StateMachineBehaviour
     public override void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex)
     {
 
-        List<int> Ids = new List<int>(); List<int> ws = new List<int>();
+        List<int> ids = new List<int>(); List<int> weights = new List<int>();
 
         switch (state)
         {
             // The weights 8, 1, 3 sum to 12. BLINK repeats 8 in 12, starts cleaning (1) 3 in 12,
             // and falls asleep (5) 1 in 12.
-            case AState.BLINK: Ids.Add(0); ws.Add(8); Ids.Add(5); ws.Add(1); Ids.Add(1); ws.Add(3); break;
-            case AState.CLEAN: Ids.Add(1); ws.Add(2); Ids.Add(2); ws.Add(1); break;
-            case AState.CLEAN_TO_LICK: Ids.Add(3); ws.Add(1); break;
-            case AState.LICK: Ids.Add(3); ws.Add(2); Ids.Add(4); ws.Add(1); break;
-            case AState.LICK_TO_CLEAN: Ids.Add(1); ws.Add(1); break;
+            case AState.BLINK: ids.Add(0); weights.Add(8); ids.Add(5); weights.Add(1); ids.Add(1); weights.Add(3); break;
+            case AState.CLEAN: ids.Add(1); weights.Add(2); ids.Add(2); weights.Add(1); break;
+            case AState.CLEAN_TO_LICK: ids.Add(3); weights.Add(1); break;
+            case AState.LICK: ids.Add(3); weights.Add(2); ids.Add(4); weights.Add(1); break;
+            case AState.LICK_TO_CLEAN: ids.Add(1); weights.Add(1); break;
             // SLEEP lists only itself, so the cat stays asleep once it is reached.
-            case AState.SLEEP: Ids.Add(5); ws.Add(1); break;
+            case AState.SLEEP: ids.Add(5); weights.Add(1); break;
 
         }
 
-        int index = Util.PickTransition(Ids, ws);
+        int index = Util.PickTransition(ids, weights);
         animator.SetInteger("nextAnimation", index);
     }
 }

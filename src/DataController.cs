@@ -1100,13 +1100,13 @@ public class DataController : MonoBehaviour {
 
 	/// <summary>
 	/// Both tables are rebuilt on every call. During Salt's hours the text comes from
-	/// descriptionsMeow, and at all other hours from descriptionsSalt. An id with no entry in the
+	/// descriptionsMeow, and at all other hours from descriptionsPepper. An id with no entry in the
 	/// chosen table throws KeyNotFoundException.
 	/// </summary>
 	public string ItemDescriptionByCashier(string itemId){
 
 		Dictionary<string, string> descriptionsMeow = new Dictionary<string, string>();
-		Dictionary<string, string> descriptionsSalt = new Dictionary<string, string>();
+		Dictionary<string, string> descriptionsPepper = new Dictionary<string, string>();
 
 		//MEOW:
 		descriptionsMeow.Add ("bed", "This soft and cozy bed is the best for curling up and sleeping! ");
@@ -1134,31 +1134,31 @@ public class DataController : MonoBehaviour {
         descriptionsMeow.Add ("laptop", "The latest CatBook! I can’t wait until I save enough money to get my paws on one!");
         descriptionsMeow.Add ("paint", "Unleash your cats' artistic potential with this paint! It comes with a roll of paper!");
 
-		//SALT:
-		descriptionsSalt.Add ("bed", "It really feels like you’re sleeping on clouds. The round shape also gives that feeling of extra protection. ");
-		descriptionsSalt.Add ("ball", "The foam material makes it feel really good to chew on. ");
-		descriptionsSalt.Add ("blanket", "Blankets are great for wrapping yourself around and forgetting about what’s going on in the outside world.");
-		descriptionsSalt.Add ("book", "It’s titled ‘How to Conquer the World’. It’s a best-seller for some reason. ");
-		descriptionsSalt.Add ("basketball", "It’s definitely too big for any cat-sized basketball players...");
-		descriptionsSalt.Add ("cardboard_box", "No, we’re not selling you shipping boxes we get for our inventory, get outta here...");
-		descriptionsSalt.Add ("cushion", "Not only is it comfy to sleep on, but it’s also great for cuddling with. Not that I’ve done it. I heard it. From... a friend.");
-		descriptionsSalt.Add ("fan", "If you can’t afford any air conditioning, I guess this is your next best thing to keep yourself cool.");
-		descriptionsSalt.Add ("hammock", "It’s great if you want to look like you have not a care in the world.");
-		descriptionsSalt.Add ("hulahoop", "Relive your childhood memories, and burn some calories while you’re at it.");
-		descriptionsSalt.Add ("mouse", "The way this toy runs around is as annoying as the real mouse, AND we can’t eat it. Which makes it twice more annoying.");
-		descriptionsSalt.Add ("grocery_bag", "Don't forget to take it with you to do your groceries. You'll look more environmentally consious.");
-		descriptionsSalt.Add ("scratchpost", "A great outlet for cats to relieve stress. Sure beats having your furniture become the victims.");
-		descriptionsSalt.Add ("slide", "Sure, it looks childish. But can you really resist sliding down? It's actually pretty fun.");
-		descriptionsSalt.Add ("whale_tent", "It’s soft, fluffy and shaped like a whale. What more do you want?");
-		descriptionsSalt.Add ("tiger_tent", "I guess there's some sense of comfort associated with sleeping inside the mouth of a tiger...");
-		descriptionsSalt.Add ("whack_a_mouse", "I don’t mean to brag, but my high score on this game is 89.");
-		descriptionsSalt.Add ("hamsterwheel", "It's a nice alternative to running outside since there's no one around to judge you for stopping after 5 minutes.");
-		descriptionsSalt.Add ("yarn", "This yarn is a total cliche, but some cats seem to like it.");
-		descriptionsSalt.Add ("balloon", "We're working on getting these balloons on stock.");
-        descriptionsSalt.Add ("aquarium", "In hindsight, we probably should've stocked aquariums with a lid at least...");
-        descriptionsSalt.Add ("little_house", "Give your cats the temporary joy of homeownership with this nice and sturdy house.");
-        descriptionsSalt.Add ("laptop", "The screen was designed to specifically prevent scratches. Trust me, I checked. Lots of times.");
-        descriptionsSalt.Add ("paint", "It seems silly to leave paint for cats, but... hey, at least it's water soluble.");
+		//PEPPER:
+		descriptionsPepper.Add ("bed", "It really feels like you’re sleeping on clouds. The round shape also gives that feeling of extra protection. ");
+		descriptionsPepper.Add ("ball", "The foam material makes it feel really good to chew on. ");
+		descriptionsPepper.Add ("blanket", "Blankets are great for wrapping yourself around and forgetting about what’s going on in the outside world.");
+		descriptionsPepper.Add ("book", "It’s titled ‘How to Conquer the World’. It’s a best-seller for some reason. ");
+		descriptionsPepper.Add ("basketball", "It’s definitely too big for any cat-sized basketball players...");
+		descriptionsPepper.Add ("cardboard_box", "No, we’re not selling you shipping boxes we get for our inventory, get outta here...");
+		descriptionsPepper.Add ("cushion", "Not only is it comfy to sleep on, but it’s also great for cuddling with. Not that I’ve done it. I heard it. From... a friend.");
+		descriptionsPepper.Add ("fan", "If you can’t afford any air conditioning, I guess this is your next best thing to keep yourself cool.");
+		descriptionsPepper.Add ("hammock", "It’s great if you want to look like you have not a care in the world.");
+		descriptionsPepper.Add ("hulahoop", "Relive your childhood memories, and burn some calories while you’re at it.");
+		descriptionsPepper.Add ("mouse", "The way this toy runs around is as annoying as the real mouse, AND we can’t eat it. Which makes it twice more annoying.");
+		descriptionsPepper.Add ("grocery_bag", "Don't forget to take it with you to do your groceries. You'll look more environmentally consious.");
+		descriptionsPepper.Add ("scratchpost", "A great outlet for cats to relieve stress. Sure beats having your furniture become the victims.");
+		descriptionsPepper.Add ("slide", "Sure, it looks childish. But can you really resist sliding down? It's actually pretty fun.");
+		descriptionsPepper.Add ("whale_tent", "It’s soft, fluffy and shaped like a whale. What more do you want?");
+		descriptionsPepper.Add ("tiger_tent", "I guess there's some sense of comfort associated with sleeping inside the mouth of a tiger...");
+		descriptionsPepper.Add ("whack_a_mouse", "I don’t mean to brag, but my high score on this game is 89.");
+		descriptionsPepper.Add ("hamsterwheel", "It's a nice alternative to running outside since there's no one around to judge you for stopping after 5 minutes.");
+		descriptionsPepper.Add ("yarn", "This yarn is a total cliche, but some cats seem to like it.");
+		descriptionsPepper.Add ("balloon", "We're working on getting these balloons on stock.");
+        descriptionsPepper.Add ("aquarium", "In hindsight, we probably should've stocked aquariums with a lid at least...");
+        descriptionsPepper.Add ("little_house", "Give your cats the temporary joy of homeownership with this nice and sturdy house.");
+        descriptionsPepper.Add ("laptop", "The screen was designed to specifically prevent scratches. Trust me, I checked. Lots of times.");
+        descriptionsPepper.Add ("paint", "It seems silly to leave paint for cats, but... hey, at least it's water soluble.");
 
 		//MEOW FOODS:
         descriptionsMeow.Add ("catchews_regular", "For your cat-feeding needs on a budget. Who can complain?");
@@ -1169,21 +1169,21 @@ public class DataController : MonoBehaviour {
 		descriptionsMeow.Add ("milk", "This delicious drink is loved by everyone. This one is made for cats like Pepper who can't handle lactose!");
 		descriptionsMeow.Add ("water", "This Catchews brand water is on the house!");
 
-		//SALT FOODS:
-        descriptionsSalt.Add ("catchews_regular", "If you really use your imagination, it almost tastes like the Deluxe version. ");
-        descriptionsSalt.Add ("catchews_deluxe", "Apparently they had to go through a lot of hoops for their food to be qualified as ‘deluxe’.");
-		descriptionsSalt.Add ("doughnut_box", "For the amount of calories they have, their delectable taste is almost illegal.");
-		descriptionsSalt.Add ("tuna", "This tuna can is also human-friendly, so it’s a good emergency food if you’re desperate. ");
-		descriptionsSalt.Add ("icecream", "Dessert with a rich, creamy taste. I know it’s good, but just don’t eat it too fast...");
-		descriptionsSalt.Add ("milk", "Milk is great, especially ones that don't give me horrible indigestion like this one.");
-		descriptionsSalt.Add ("water", "It's just water. Our basic need for life. So it's free.");
+		//PEPPER FOODS:
+        descriptionsPepper.Add ("catchews_regular", "If you really use your imagination, it almost tastes like the Deluxe version. ");
+        descriptionsPepper.Add ("catchews_deluxe", "Apparently they had to go through a lot of hoops for their food to be qualified as ‘deluxe’.");
+		descriptionsPepper.Add ("doughnut_box", "For the amount of calories they have, their delectable taste is almost illegal.");
+		descriptionsPepper.Add ("tuna", "This tuna can is also human-friendly, so it’s a good emergency food if you’re desperate. ");
+		descriptionsPepper.Add ("icecream", "Dessert with a rich, creamy taste. I know it’s good, but just don’t eat it too fast...");
+		descriptionsPepper.Add ("milk", "Milk is great, especially ones that don't give me horrible indigestion like this one.");
+		descriptionsPepper.Add ("water", "It's just water. Our basic need for life. So it's free.");
 
 		GlobalVariables.CashierCat ter = Cashier;
 		switch(ter){
 		case GlobalVariables.CashierCat.SALT:
             return descriptionsMeow [itemId];
         default:
-            return descriptionsSalt [itemId];
+            return descriptionsPepper [itemId];
 		}
 	}
 

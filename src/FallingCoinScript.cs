@@ -21,8 +21,8 @@ public class FallingCoinScript : MonoBehaviour {
 		coinImage = gameObject.GetComponent<Image>();
 		coinRt = gameObject.GetComponent<RectTransform>();
 		coinRg = gameObject.GetComponent<Rigidbody2D>();
-		string str = "Images/icons/" + (currency == GlobalVariables.Currency.COIN ? "coin_icon" :  "diamond_icon");
-		coinImage.sprite = (Resources.Load(str, typeof(Sprite)) as Sprite);
+		string iconPath = "Images/icons/" + (currency == GlobalVariables.Currency.COIN ? "coin_icon" :  "diamond_icon");
+		coinImage.sprite = (Resources.Load(iconPath, typeof(Sprite)) as Sprite);
 	}
 
 	public void Initialize(GlobalVariables.Currency currency = GlobalVariables.Currency.COIN)

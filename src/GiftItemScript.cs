@@ -111,8 +111,8 @@ public class GiftItemScript : MonoBehaviour
 		}
 		DataController.Controller.ClearGift(giftId);
 		// re-render the gift screen
-		GameObject ins = GameObject.Find("GiftPanel");
-		ins.GetComponent<GiftView>().UpdateViewPanel();
+		GameObject giftPanel = GameObject.Find("GiftPanel");
+		giftPanel.GetComponent<GiftView>().UpdateViewPanel();
 		Destroy(this.gameObject);
 	}
 }

@@ -19,14 +19,14 @@ public class ShopBottomPanel : MonoBehaviour {
 
 	void Awake()
     {
-        // This local transform is the GreyPanel child and is used to find the description box; the
-        // cashier cat is looked up under the object itself through base.transform.
-        Transform transform = base.transform.Find("GreyPanel");
+        // The description box is looked up under the GreyPanel child; the cashier cat is looked up
+        // under the object itself.
+        Transform greyPanel = transform.Find("GreyPanel");
 
-        GameObject itemDescriptionBoxObj = transform.Find("DescriptionBox").gameObject;
+        GameObject itemDescriptionBoxObj = greyPanel.Find("DescriptionBox").gameObject;
 		itemDescriptionBox = itemDescriptionBoxObj.GetComponent<Text>();
 
-        GameObject cashierCatObj = base.transform.Find("CashierCat").gameObject;
+        GameObject cashierCatObj = transform.Find("CashierCat").gameObject;
         cashierCatAnim = cashierCatObj.GetComponent<Animator>();
     }
     

@@ -227,8 +227,8 @@ public class TestingTools : MonoBehaviour {
 	/// </summary>
 	public IEnumerator LogCatTimingStatsForAllItems(int runs = 100) {
 		// for all items do:
-		foreach (ShopItem i in DataController.Controller.ShopItems) {
-			yield return StartCoroutine (LogCatTimingStatsForItem (i.Id, runs));
+		foreach (ShopItem item in DataController.Controller.ShopItems) {
+			yield return StartCoroutine (LogCatTimingStatsForItem (item.Id, runs));
 		}
 	}
 
@@ -264,8 +264,8 @@ public class TestingTools : MonoBehaviour {
 	}
 
 	private void LogProbabilityStatsForAllItems(int runs = 100) {
-		foreach (ShopItem i in DataController.Controller.ShopItems) {
-			LogProbabilityStatsForItem (i.Id, runs);
+		foreach (ShopItem item in DataController.Controller.ShopItems) {
+			LogProbabilityStatsForItem (item.Id, runs);
 		}
 	}
 

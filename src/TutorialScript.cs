@@ -50,16 +50,16 @@ public class TutorialScript : MonoBehaviour
     void Start()
     {
         // Initialize the variables
-        Transform TutorialPanel = transform.Find("TutorialPanel");
+        Transform tutorialPanel = transform.Find("TutorialPanel");
         blackBackground = transform.Find("BlackBackground").gameObject;
         mask = blackBackground.transform.Find("Mask").gameObject;
         // The mask starts fully zoomed out so the screen is dark until the first highlight opens a
         // hole.
         mask.GetComponent<AnimationsScript>().ZoomOut(0.6f); // make the mask completely black
 
-        actionBox = TutorialPanel.Find("ActionDescriptionBox").gameObject;
+        actionBox = tutorialPanel.Find("ActionDescriptionBox").gameObject;
         text = actionBox.transform.Find("DescriptionText").GetComponent<Text>();
-        cat = TutorialPanel.Find("TutorialCat").gameObject;
+        cat = tutorialPanel.Find("TutorialCat").gameObject;
         catImage = cat.GetComponent<Image>();
 
         StartCoroutine("StartTutorial"); // this is where the tutorial step logic is

@@ -77,11 +77,11 @@ public static class Util
 
 	//called after item has been damaged
 	public static bool ShouldPlaceCat(string itemId, string catId){
-		int worth = DataController.Controller.GetRarenessFor(catId); //between 1-10
-		int chance = (11 - worth) * 2 - 1; // 1: 19, 10: 1
+		int rareness = DataController.Controller.GetRarenessFor(catId); //between 1-10
+		int chance = (11 - rareness) * 2 - 1; // 1: 19, 10: 1
 		float generated = rand.Next(0,100);
-		// Values 0 through chance pass, so the odds are chance+1 in 100: worth 1 gives 20%, worth
-		// 10 gives 2%.
+		// Values 0 through chance pass, so the odds are chance+1 in 100: rareness 1 gives 20%,
+		// rareness 10 gives 2%.
 		bool shouldPlace = (generated <= chance);
 		
 		return shouldPlace;
