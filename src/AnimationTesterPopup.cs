@@ -45,7 +45,7 @@ public class AnimationTesterPopup : MonoBehaviour {
 		}
 			
 		foreach (KeyValuePair<string, float> entry in AnimationScales) {
-			GameObject item = Instantiate (buttonPrefab) as GameObject;
+			GameObject item = Instantiate (buttonPrefab);
 			item.GetComponent<AnimationTesterButton> ().Init (entry.Key, entry.Value ,placeholder);
 			// Passing false keeps the prefab's local layout values instead of preserving its world
 			// position under the new parent.

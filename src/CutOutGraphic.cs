@@ -138,7 +138,6 @@ public class CutOutGraphic : Graphic, ICanvasRaycastFilter
     {
         // A point inside the mask is invalid, so touches there pass to whatever lies beneath while
         // the rest of the screen is blocked.
-        bool valid = !RectTransformUtility.RectangleContainsScreenPoint(mask, sp, eventCamera);
-        return valid ;    
+        return !RectTransformUtility.RectangleContainsScreenPoint(mask, sp, eventCamera);
     }
 }

@@ -909,7 +909,7 @@ public class DataController : MonoBehaviour {
 	/// </summary>
 	public int GetRepairPriceForItem(string itemId){
 		InventoryItem item = GetInventoryItemWithId (itemId);
-		return (int)(Math.Ceiling (GetMaxRepairPrice (itemId) * (1f - (float)item.Health / (float)GetMaxHealthForItem (itemId))));
+		return (int)(Math.Ceiling (GetMaxRepairPrice (itemId) * (1f - (float)item.Health / GetMaxHealthForItem (itemId))));
 	}
 
     /// <summary>
@@ -1086,8 +1086,7 @@ public class DataController : MonoBehaviour {
 		examplesPepper.Add ("Wanna split this donut with me? Just don't tell Salt.");
 		examplesPepper.Add ("We got an awesome new ladder if you need to reach the higher shelves.");
 
-		GlobalVariables.CashierCat ter = Cashier;
-		switch(ter){
+		switch(Cashier){
 		case GlobalVariables.CashierCat.SALT:
 			int saltIndex = Util.rand.Next (examplesSalt.Count);
 			return examplesSalt [saltIndex];
@@ -1178,8 +1177,7 @@ public class DataController : MonoBehaviour {
 		descriptionsPepper.Add ("milk", "Milk is great, especially ones that don't give me horrible indigestion like this one.");
 		descriptionsPepper.Add ("water", "It's just water. Our basic need for life. So it's free.");
 
-		GlobalVariables.CashierCat ter = Cashier;
-		switch(ter){
+		switch(Cashier){
 		case GlobalVariables.CashierCat.SALT:
             return descriptionsMeow [itemId];
         default:

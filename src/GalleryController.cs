@@ -116,7 +116,7 @@ public class GalleryController : MonoBehaviour {
 
 		if (catImage == null) yield break;
 
-		GameObject imageObj = (GameObject) Instantiate (galleryImagePrefab);
+		GameObject imageObj = Instantiate (galleryImagePrefab);
 		string name = ShortFileName (catImage.PathToImage);
 		imageObj.GetComponent<GalleryImageScript>().Init(name, catImage.PathToImage, this, fullScreenView);
 		// Passing false keeps the prefab's local layout values instead of its world position.

@@ -14,6 +14,6 @@ public class HealthBarScript : MonoBehaviour {
 		// right after it is instantiated, before Start has run. Float division, so a ball at 15 of
 		// 30 health fills half the bar.
 		Image bar = GetComponent<Image> ();
-		bar.fillAmount = (float)item.Health / (float)maxHealth;
+		bar.fillAmount = (float)item.Health / maxHealth;
 	}
 }

@@ -154,12 +154,9 @@ public class InventoryPanelScript : MonoBehaviour
 
 		var posX = items.GetComponent<RectTransform>().anchoredPosition.x;
 		var posY = items.GetComponent<RectTransform>().anchoredPosition.y;
-		// Resets the list's horizontal offset to 0 and keeps y: at x -340, n is 340 and the new x
-		// is 0.
-		var n = 0f - posX;
-
-		if (n != 0)
-			items.GetComponent<RectTransform>().anchoredPosition = new Vector2(posX + n, posY);
+		// Resets the list's horizontal offset to 0 and keeps y.
+		if (posX != 0)
+			items.GetComponent<RectTransform>().anchoredPosition = new Vector2(0f, posY);
 	}
 
 	private void ClearItems()

@@ -154,8 +154,8 @@ public class ShopItemScript : MonoBehaviour {
 		}
 		finalString += " ]";
 		// Each average is that currency's total over its own gift count, using float division.
-		coinAverage = (float)coinSum / (float) coinCount;
-		diamondAverage = (float)diamondSum / (float) diamondCount;
+		coinAverage = (float)coinSum / coinCount;
+		diamondAverage = (float)diamondSum / diamondCount;
 		finalString += " c_sum: " + coinSum.ToString () + " d_sum: " + diamondSum.ToString () + " c_av: " + coinAverage.ToString() + " d_av " + diamondAverage.ToString();
 		finalString += " Runs: " + runs.ToString () + ". Repair cost: " + repairPrice.ToString ();
 		Debug.Log (finalString);

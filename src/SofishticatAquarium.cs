@@ -40,7 +40,7 @@ public class SofishticatAquarium : StateMachineBehaviour {
         case AState.BORED: 
 
             candidates.Add((int)AState.BORED);
-            relativeLikelihoodScore.Add((int) 4);
+            relativeLikelihoodScore.Add(4);
             
             candidates.Add((int)AState.BLINK);
             relativeLikelihoodScore.Add(1);

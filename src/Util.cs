@@ -196,13 +196,13 @@ public static class Util
         // work.
         Texture2D result = new Texture2D(targetWidth, targetHeight, source.format, true);
         Color[] rpixels = result.GetPixels(0);
-        float incX = (1.0f / (float)targetWidth);
-        float incY = (1.0f / (float)targetHeight);
+        float incX = 1.0f / targetWidth;
+        float incY = 1.0f / targetHeight;
         for (int px = 0; px < rpixels.Length; px++)
         {
             // Each flat index maps to column px % width and row px / width. For width 4, px 5 is
             // column 1 and row 1, so it samples at u 0.25 and v 1/targetHeight.
-            rpixels[px] = source.GetPixelBilinear(incX * ((float)px % targetWidth), incY * ((float)Mathf.Floor(px / targetWidth)));
+            rpixels[px] = source.GetPixelBilinear(incX * ((float)px % targetWidth), incY * Mathf.Floor(px / targetWidth));
         }
         result.SetPixels(rpixels, 0);
         // Apply uploads the pixels and, because mipmaps are on, rebuilds the lower mip levels from
