@@ -111,8 +111,8 @@ public class TutorialScript : MonoBehaviour
         // Called before the messages, which speak of a cat having come to visit.
         DataController.Controller.ScheduleFirstCat();
 
-        yield return StartCoroutine(showMessage("Hey, looks like someone came to visit you! That's just one of the countless cats that you'll get to meet.", true, "cat_regular"));
-        yield return StartCoroutine(showMessage("Congratulations, you're now ready! Enjoy your new home!", true, "cat_regular"));
+        yield return StartCoroutine(showMessage("Hey, looks like someone came to visit you! That's just one of the countless cats that you'll get to meet.", true, CAT_REGULAR));
+        yield return StartCoroutine(showMessage("Congratulations, you're now ready! Enjoy your new home!", true, CAT_REGULAR));
 
         // DONE is saved only after both messages are tapped through; quitting earlier leaves
         // INVENTORY_UNLOCKED, so this stage runs again on the next start.
@@ -323,7 +323,7 @@ public class TutorialScript : MonoBehaviour
         // Cleared here so that only a pause from now on, including one while this message is
         // showing, ends the final wait.
         appWasMinimized = false;
-        yield return StartCoroutine(showMessage("Awesome! Now close the app and come back. You'll see cats playing with it.", false, "cat_regular"));
+        yield return StartCoroutine(showMessage("Awesome! Now close the app and come back. You'll see cats playing with it.", false, CAT_REGULAR));
         
         // Waits without a highlight. Once the app is paused and resumed, control returns to
         // StartTutorial, which then runs EndTutorial.
