@@ -294,7 +294,7 @@ namespace UnityEngine
 
 		public void DetachChildren()
 		{
-			foreach (Transform child in new List<Transform>(children)) {
+			foreach (Transform child in this) {
 				child.SetParent(null, true);
 			}
 		}
